@@ -52,6 +52,7 @@ public class DuckMovmentLevel2 : MonoBehaviour {
 		if (PlayerInputLevel2.score >= 10) {
 			if (Application.loadedLevel == 3) {
 				HighScoreScript.AddScore(MainMenuScript.username, ((Application.loadedLevel - 1) * 10 + PlayerInputLevel2.score));
+				PlayerInputLevel2.score = 0;
 				Application.LoadLevel(4);
 			} else {
 				Application.LoadLevel((Application.loadedLevel + 1));
