@@ -104,8 +104,7 @@ namespace UnityEngine {
 		float pixelsPerUnit => Screen.height / 2f / orthographicSize;
 
 		public Vector3 ScreenToWorldPoint(Vector3 p) {
-			Vector3 middle = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
-			return transform.position + new Vector3((p.x - middle.x) / pixelsPerUnit, (p.y - middle.y) / pixelsPerUnit, p.z);
+			return transform.position + new Vector3((p.x - Screen.width / 2f) / pixelsPerUnit, (p.y - Screen.height / 2f) / pixelsPerUnit, p.z);
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 p) {
