@@ -9,12 +9,7 @@ public class DuckGenerator : MonoBehaviour
 
     public Rigidbody tempduck;
 
-    [NonSerialized]
     public static GameObject[] ducks;
-
-    public DuckGenerator()
-    {
-    }
 
     public virtual void Start()
     {
@@ -22,35 +17,30 @@ public class DuckGenerator : MonoBehaviour
 
     public virtual void Update()
     {
-        float num2 = global::UnityEngine.Camera.main.ScreenToWorldPoint(new global::UnityEngine.Vector3((float)global::UnityEngine.Screen.width, (float)0, (float)0)).x;
-        global::DuckGenerator.ducks = global::UnityEngine.GameObject.FindGameObjectsWithTag("Duck");
-        if (global::DuckGenerator.ducks.Length < 1)
+        float rightMost = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x;
+        DuckGenerator.ducks = GameObject.FindGameObjectsWithTag("Duck");
+        if (DuckGenerator.ducks.Length < 1)
         {
-            this.tempduck = (Rigidbody)UnityEngine.Object.Instantiate(this.duck, base.transform.position, Quaternion.identity);
-            float num6 = global::UnityEngine.Camera.mainCamera.ScreenToWorldPoint(new global::UnityEngine.Vector3((float)0, (float)0, (float)0)).x;
-            Vector3 vector2 = this.tempduck.gameObject.transform.position;
-            vector2.x = num6;
-            this.tempduck.gameObject.transform.position = vector2;
-            int num8 = global::UnityEngine.Random.Range(0, 11);
-            Vector3 vector4 = this.tempduck.gameObject.transform.position;
-            vector4.y = (float)num8;
-            this.tempduck.gameObject.transform.position = vector4;
-            float num10 = global::UnityEngine.Camera.mainCamera.ScreenToWorldPoint(new global::UnityEngine.Vector3((float)0, (float)0, (float)4)).z;
-            Vector3 vector6 = this.tempduck.gameObject.transform.position;
-            vector6.z = num10;
-            this.tempduck.gameObject.transform.position = vector6;
-            global::DuckMovment.isScorable = true;
+            this.tempduck = (Rigidbody)UnityEngine.Object.Instantiate(this.duck, transform.position, Quaternion.identity);
+            Vector3 position = this.tempduck.gameObject.transform.position;
+            position.x = Camera.mainCamera.ScreenToWorldPoint(new Vector3(0, 0, 0)).x;
+            this.tempduck.gameObject.transform.position = position;
+            int yStartPosition = UnityEngine.Random.Range(0, 11);
+            position = this.tempduck.gameObject.transform.position;
+            position.y = yStartPosition;
+            this.tempduck.gameObject.transform.position = position;
+            position = this.tempduck.gameObject.transform.position;
+            position.z = Camera.mainCamera.ScreenToWorldPoint(new Vector3(0, 0, 4)).z;
+            this.tempduck.gameObject.transform.position = position;
+            DuckMovment.isScorable = true;
         }
-        GameObject[] array = global::DuckGenerator.ducks;
-        int length2 = array.Length;
-        for (int num11 = 0; num11 < length2; num11++)
+        foreach (GameObject i in DuckGenerator.ducks)
         {
-            GameObject gameObject = array[num11];
-            if (!(gameObject.transform.position.x <= num2))
+            if (!(i.transform.position.x <= rightMost))
             {
-                UnityEngine.Object.Destroy(gameObject);
-                global::PlayerInput.flewaway++;
-                global::PlayerInput.shots = 3;
+                UnityEngine.Object.Destroy(i);
+                PlayerInput.flewaway++;
+                PlayerInput.shots = 3;
             }
         }
     }
