@@ -10,13 +10,10 @@ public class PlayerInputLevel2 : MonoBehaviour
 
 	public int aimSpeed = 0;
 
-	[NonSerialized]
 	public static int score = 0;
 
-	[NonSerialized]
 	public static int flewaway = 0;
 
-	[NonSerialized]
 	public static int shots = 0;
 
 	public GameObject duckbeingshot = null;
@@ -29,7 +26,7 @@ public class PlayerInputLevel2 : MonoBehaviour
 
 	public Material deathpoint = null;
 
-	public Material[] materials = new Material[2] { null, null };
+	public Material[] materials = new Material[2];
 
 	public Rigidbody sidebullet = null;
 
@@ -53,10 +50,10 @@ public class PlayerInputLevel2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float leftbound = Camera.main.ScreenToWorldPoint(new Vector3((float)0, (float)0, (float)0)).x;
-		float rightbound = Camera.main.ScreenToWorldPoint(new Vector3((float)Screen.width, (float)0, (float)0)).x;
-		float topbound = Camera.main.ScreenToWorldPoint(new Vector3((float)0, (float)Screen.height, (float)0)).y;
-		float bottombound = Camera.main.ScreenToWorldPoint(new Vector3((float)0, (float)0, (float)0)).y;
+		float leftbound = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).x;
+		float rightbound = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x;
+		float topbound = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y;
+		float bottombound = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).y;
 		GameObject pwr;
 		float dx;
 		float dy;
@@ -114,8 +111,8 @@ public class PlayerInputLevel2 : MonoBehaviour
 				}
 				else
 				{
-					pwrx = (float)-1;
-					pwry = (float)-1;
+					pwrx = -1;
+					pwry = -1;
 				}
 				if (PlayerInputLevel2.shots > 0)
 				{
@@ -129,7 +126,7 @@ public class PlayerInputLevel2 : MonoBehaviour
 						DuckMovmentLevel2.isScorable = false;
 						duck.rigidbody.useGravity = true;
 						duck.rigidbody.isKinematic = false;
-						duck.renderer.material = materials[0] as Material;
+						duck.renderer.material = materials[0];
 					}
 					else if (pwr != null && ax - 20 <= pwrx && ax + 20 >= pwrx && ay - 20 <= pwry && ay + 20 >= pwry)
 					{
@@ -143,13 +140,13 @@ public class PlayerInputLevel2 : MonoBehaviour
 							{
 								tempsidebullet = Instantiate(sidebullet, transform.position, Quaternion.identity) as Rigidbody;
 								position = tempsidebullet.gameObject.transform.position;
-								position.x = Camera.mainCamera.ScreenToWorldPoint(new Vector3((float)Screen.width, (float)0, (float)0)).x;
+								position.x = Camera.mainCamera.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x;
 								tempsidebullet.gameObject.transform.position = position;
 								position = tempsidebullet.gameObject.transform.position;
-								position.y = Camera.mainCamera.ScreenToWorldPoint(new Vector3((float)2, (float)(j * 65), (float)0)).y;
+								position.y = Camera.mainCamera.ScreenToWorldPoint(new Vector3(2, j * 65, 0)).y;
 								tempsidebullet.gameObject.transform.position = position;
 								position = tempsidebullet.gameObject.transform.position;
-								position.z = Camera.mainCamera.ScreenToWorldPoint(new Vector3((float)0, (float)0, (float)4)).z;
+								position.z = Camera.mainCamera.ScreenToWorldPoint(new Vector3(0, 0, 4)).z;
 								tempsidebullet.gameObject.transform.position = position;
 							}
 						}
@@ -165,12 +162,12 @@ public class PlayerInputLevel2 : MonoBehaviour
 		{
 			if (paused)
 			{
-				Time.timeScale = (float)1;
+				Time.timeScale = 1;
 				paused = false;
 			}
 			else
 			{
-				Time.timeScale = (float)0;
+				Time.timeScale = 0;
 				paused = true;
 			}
 		}
@@ -184,9 +181,9 @@ public class PlayerInputLevel2 : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.skin = customSkin;
-		GUI.Label(new Rect((float)50, (float)20, (float)75, (float)50), "Score:" + PlayerInputLevel2.score);
-		GUI.Label(new Rect((float)50, (float)55, (float)75, (float)50), "Shots:" + PlayerInputLevel2.shots);
-		GUI.Label(new Rect((float)50, (float)70, (float)100, (float)50), "FlewAway:" + PlayerInputLevel2.flewaway + "/3");
+		GUI.Label(new Rect(50, 20, 75, 50), "Score:" + PlayerInputLevel2.score);
+		GUI.Label(new Rect(50, 55, 75, 50), "Shots:" + PlayerInputLevel2.shots);
+		GUI.Label(new Rect(50, 70, 100, 50), "FlewAway:" + PlayerInputLevel2.flewaway + "/3");
 	}
 
 	public virtual void Main()
