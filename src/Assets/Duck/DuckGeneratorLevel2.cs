@@ -18,10 +18,9 @@ public class DuckGeneratorLevel2 : MonoBehaviour {
 		float topMost = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y;
 		float botMost = Camera.main.ScreenToWorldPoint(new Vector3(0, (Screen.height - 300), 0)).y;
 		DuckGeneratorLevel2.ducks = GameObject.FindGameObjectsWithTag("Duck");
-		if (((System.Array)(DuckGeneratorLevel2.ducks)).Length < 2) {
-			if (((System.Array)(DuckGeneratorLevel2.ducks)).Length == 1) {
-				GameObject readyToGo = null;
-				readyToGo = ((GameObject)(DuckGeneratorLevel2.ducks.GetValue(0)));
+		if (DuckGeneratorLevel2.ducks.Length < 2) {
+			if (DuckGeneratorLevel2.ducks.Length == 1) {
+				GameObject readyToGo = DuckGeneratorLevel2.ducks[0];
 				if (!(readyToGo.transform.position.x <= -2)) {
 					tempduck = ((Rigidbody)(UnityEngine.Object.Instantiate(this.duck, transform.position, Quaternion.identity)));
 					Vector3 duckPosition = tempduck.gameObject.transform.position;

@@ -38,7 +38,7 @@ public class PlayerInput : MonoBehaviour {
 		float ymax = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y;
 		float ymin = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).y;
 		if (transform.position.x < xmin) {
-			transform.position = transform.position = new Vector3(xmin, transform.position.y, transform.position.z);
+			transform.position = new Vector3(xmin, transform.position.y, transform.position.z);
 		}
 		if (transform.position.x > xmax) {
 			transform.position = new Vector3(xmax, transform.position.y, transform.position.z);
@@ -52,7 +52,7 @@ public class PlayerInput : MonoBehaviour {
 		transform.position = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, transform.position.y, transform.position.z);
 		transform.position = new Vector3(transform.position.x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, transform.position.z);
 		if (Input.GetMouseButtonDown(0)) {
-			this.duckbeingshot = ((GameObject)(DuckGenerator.ducks.GetValue(0)));
+			this.duckbeingshot = DuckGenerator.ducks[0];
 			aim = GameObject.FindGameObjectWithTag("Aim");
 			powerup = GameObject.FindGameObjectWithTag("PowerUp");
 			float duckPosx = Camera.mainCamera.WorldToScreenPoint(duckbeingshot.transform.position).x;
@@ -79,7 +79,7 @@ public class PlayerInput : MonoBehaviour {
 						DuckMovment.isMoving = false;
 						duckbeingshot.rigidbody.useGravity = true;
 						duckbeingshot.rigidbody.isKinematic = false;
-						duckbeingshot.renderer.material = ((Material)(materials.GetValue(0)));
+						duckbeingshot.renderer.material = materials[0];
 					} else {
 						if (!(aimPosx - 20 > powerUpPosx) && !(aimPosx + 20 < powerUpPosx)) {
 							if (powerup != null && !(aimPosy - 20 > powerUpPosy) && !(aimPosy + 20 < powerUpPosy)) {
