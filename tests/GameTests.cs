@@ -66,7 +66,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J1_MainMenuOpensLevelsForTheTypedName() {
+	public void MainMenuOpensLevelsForTheTypedName() {
 		Assert.Contains("== level 0 ==", Run("press Play Game!!"));
 		Run("type alice");
 		string screen = Run("press Play Game!!");
@@ -82,7 +82,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J2_AClickNearTheDuckScoresAndAMissCostsAShot() {
+	public void AClickNearTheDuckScoresAndAMissCostsAShot() {
 		Menu("alice");
 		GameObject duck = Shoot();
 		string screen = Run("wait 10");
@@ -98,7 +98,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J3_TheGroundRemovesFallenDucksAndThrowsPowerUpsUp() {
+	public void TheGroundRemovesFallenDucksAndThrowsPowerUpsUp() {
 		Menu("alice");
 		GameObject duck = Shoot();
 		WaitUntil(() => !Engine.scene.Contains(duck));
@@ -116,7 +116,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J4_ThreeDucksFlyingAwayEndTheGame() {
+	public void ThreeDucksFlyingAwayEndTheGame() {
 		Menu("alice");
 		Shoot();
 		Run("mouse 790 590");
@@ -128,7 +128,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J5_KeyPPausesAndGoesOn() {
+	public void KeyPPausesAndGoesOn() {
 		Menu("alice");
 		Run("wait 5");
 		GameObject duck = Flying()[0];
@@ -148,7 +148,7 @@ public class GameTests {
 	[InlineData(1, 2, "Laser")]
 	[InlineData(2, 3, "Slow")]
 	[InlineData(2, 2, "Laser")]
-	public void J6_APowerUpAtFivePointsSlowsTimeOrFiresSideBullets(int level, int seed, string kind) {
+	public void APowerUpAtFivePointsSlowsTimeOrFiresSideBullets(int level, int seed, string kind) {
 		Random.seed = seed;
 		Menu("alice");
 		Load(level);
@@ -170,7 +170,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J7_TenPointsOpenTheNextLevel() {
+	public void TenPointsOpenTheNextLevel() {
 		Menu("alice");
 		Play(10);
 		Assert.Equal(2, Application.loadedLevel);
@@ -186,7 +186,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J8_LevelTwoHasUpToTwoDucksAndEndsAfterThreeFlyAways() {
+	public void LevelTwoHasUpToTwoDucksAndEndsAfterThreeFlyAways() {
 		Menu("alice");
 		Load(2);
 		WaitUntil(() => Flying().Length == 2);
@@ -208,7 +208,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J8_TenPointsInLevelThreeWinTheGameOnce() {
+	public void TenPointsInLevelThreeWinTheGameOnce() {
 		Menu("alice");
 		Load(3);
 		Play(10, 2);
@@ -217,7 +217,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J9_TheEndScreenShowsTheHighestScore() {
+	public void TheEndScreenShowsTheHighestScore() {
 		HighScoreScript.AddScore("alice", 12);
 		HighScoreScript.AddScore("alice", 4);
 		Menu("alice");
@@ -230,7 +230,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void J10_AReturningPlayerSeesTheirScores() {
+	public void AReturningPlayerSeesTheirScores() {
 		foreach (int score in new[] { 5, 30, 12 }) {
 			HighScoreScript.AddScore("alice", score);
 		}

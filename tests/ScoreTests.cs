@@ -10,7 +10,6 @@ public class ScoreTests {
 		PlayerPrefs.path = Path.GetTempFileName();
 	}
 
-	// J11
 	[Fact]
 	public void ScoresAreKeptInPlayerPrefsAndFoundAgain() {
 		foreach (int score in new[] { 7, 30, -2, 12 }) {
