@@ -27,13 +27,13 @@ public class PowerUpGenerator : MonoBehaviour {
 	Vector3 position = tempPowerUp.gameObject.transform.position;
 	position.x = randomWidth;
 	tempPowerUp.gameObject.transform.position = position;
-	float randomHeight = Camera.mainCamera.ScreenToWorldPoint(new Vector3(0,600,0)).y;
+	float topHeight = Camera.mainCamera.ScreenToWorldPoint(new Vector3(0,600,0)).y;
 	position = tempPowerUp.gameObject.transform.position;
-	position.y = randomHeight;
+	position.y = topHeight;
 	tempPowerUp.gameObject.transform.position = position;
-	float randomDepth = Camera.mainCamera.ScreenToWorldPoint(new Vector3(0,0,3)).z;
+	float depth = Camera.mainCamera.ScreenToWorldPoint(new Vector3(0,0,3)).z;
 	position = tempPowerUp.gameObject.transform.position;
-	position.z = randomDepth;
+	position.z = depth;
 	tempPowerUp.gameObject.transform.position = position;
 
 	 }
@@ -48,13 +48,13 @@ public class PowerUpGenerator : MonoBehaviour {
 	Vector3 position = tempPowerUp.gameObject.transform.position;
 	position.x = randomWidth;
 	tempPowerUp.gameObject.transform.position = position;
-	float randomHeight = Camera.mainCamera.ScreenToWorldPoint(new Vector3(0,600,0)).y;
+	float topHeight = Camera.mainCamera.ScreenToWorldPoint(new Vector3(0,600,0)).y;
 	position = tempPowerUp.gameObject.transform.position;
-	position.y = randomHeight;
+	position.y = topHeight;
 	tempPowerUp.gameObject.transform.position = position;
-	float randomDepth = Camera.mainCamera.ScreenToWorldPoint(new Vector3(0,0,3)).z;
+	float depth = Camera.mainCamera.ScreenToWorldPoint(new Vector3(0,0,3)).z;
 	position = tempPowerUp.gameObject.transform.position;
-	position.z = randomDepth;
+	position.z = depth;
 	tempPowerUp.gameObject.transform.position = position;
 
 	 }
